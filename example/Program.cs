@@ -129,7 +129,7 @@ static class Program
 		report();
 
 		Console.WriteLine("[level] complete: " + GameManager.isComplete + ", game over: " + GameManager.isOver + ", time scale: " + Time.timeScale
-			+ ", level-complete panel alpha: " + manager.levelComplete.GetComponent<TweenAlpha>().value);
+			+ ", level-complete panel alpha: " + Math.Round(manager.levelComplete.GetComponent<TweenAlpha>().value, 2));
 		Console.WriteLine("[prefs] L02 = " + PlayerPrefs.GetInt("L02") + (PlayerPrefs.GetInt("L02") == 1 ? " (level 2 unlocked)" : ""));
 	}
 }
