@@ -95,6 +95,12 @@ static class Program
 		while (!done());
 	}
 
+	static void Wait (int frames)
+	{
+		int end = frame + frames;
+		Play(() => frame >= end);
+	}
+
 	static void Main ()
 	{
 		Action[] levels = Enumerable.Repeat<Action>(HelicopterLevel, 9).ToArray();
@@ -103,13 +109,14 @@ static class Program
 
 		Play(() => scene == "MainMenu");
 		MenuManager menu = GameObject.Find("MenuManager").GetComponent<MenuManager>();
-		Play(() => frame % 50 == 0);
+		Wait(50);
 		Console.WriteLine("[menu] level 2 unlocked: " + GameObject.Find("LevelSelectionManager").GetComponent<LevelSelectionManager>().L02.activeSelf);
 		menu.selectionMenu();
+		Wait(50);
 		menu.IndexSet("1");
 		menu.PlayButton();
 		Play(() => scene == "1");
-		Play(() => true);
+		Wait(1);
 
 		GameManager manager = GameObject.Find("GameManager").GetComponent<GameManager>();
 		HeliController heli = GameObject.Find("HeliBody").GetComponent<HeliController>();
@@ -124,8 +131,7 @@ static class Program
 		int forward = UnityPlayer.TouchDown(new Vector2(190, 339));
 		Play(() => GameManager.isComplete || GameManager.isOver, report);
 		UnityPlayer.TouchUp(forward);
-		int end = frame + 50;
-		Play(() => frame >= end);
+		Wait(50);
 		report();
 
 		Console.WriteLine("[level] complete: " + GameManager.isComplete + ", game over: " + GameManager.isOver + ", time scale: " + Time.timeScale

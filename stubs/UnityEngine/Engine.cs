@@ -92,7 +92,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public bool isPlaying;
 
 		public AnimationState this[string name]
 		{
@@ -103,7 +102,8 @@ namespace UnityEngine
 			}
 		}
 
-		public bool Play (string animation) { return isPlaying = true; }
+		// Nothing is drawn here, so playing a clip only makes its state.
+		public bool Play (string animation) { return this[animation] != null; }
 	}
 
 	// An axis-aligned box of the given size around its object's position.
