@@ -68,7 +68,7 @@ public class GameManager : MonoBehaviour
 					HZVideoAd.show();
 					once = false;
 				}
-				if (HZInterstitialAd.isAvailable()) {
+				else if (HZInterstitialAd.isAvailable()) {
 					HZInterstitialAd.show();
 					once = false;
 				}

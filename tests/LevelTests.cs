@@ -18,6 +18,7 @@ public class LevelTests
 		Assert.True(GameManager.isOver);
 		Assert.False(GameManager.once);
 		Assert.False(HZVideoAd.isAvailable());
+		Assert.True(HZInterstitialAd.isAvailable());
 		Assert.False(manager.gamePlayGUI.activeSelf);
 		Assert.Equal(1f, Scene.Alpha(manager.gameOver));
 		Assert.Equal(0f, Scene.Alpha(manager.pauseButton));
