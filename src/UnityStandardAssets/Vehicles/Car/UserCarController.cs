@@ -46,9 +46,9 @@ namespace UnityStandardAssets.Vehicles.Car
     /// <summary>
     /// Acts on every AudioSource on this object, not the audios array.
     /// </summary>
-    public void SoundMute(bool yes)
+    public void SoundMute(bool mute)
     {
-        if (yes)
+        if (mute)
         {
             foreach (AudioSource audio in GetComponents<AudioSource>())
             {
