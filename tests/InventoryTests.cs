@@ -22,7 +22,7 @@ public class InventoryTests
 			equip = Character().gameObject.AddComponent<EquipItems>();
 			equip.itemIDs = new[] { 1, 99 };
 		});
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		InvGameItem item = equip.GetComponent<InvEquipment>().GetItem(InvBaseItem.Slot.Shield);
 		Assert.Same(shield, item.baseItem);
 		Assert.Equal(7, item.itemLevel);
@@ -40,7 +40,7 @@ public class InventoryTests
 			button = Scene.Add<EquipRandomItem>("Button");
 			button.equipment = Character();
 		});
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		button.gameObject.SendMessage("OnClick");
 		InvGameItem item = button.equipment.GetItem(InvBaseItem.Slot.Weapon) ?? button.equipment.GetItem(InvBaseItem.Slot.Shield);
 		Assert.Equal(item.id, item.baseItem.id);
@@ -70,7 +70,7 @@ public class InventoryTests
 		equipment.Equip(new InvGameItem(1, shield));
 		Assert.NotNull(GameObject.Find("SwordModel"));
 		equipment.Replace(InvBaseItem.Slot.Weapon, null);
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		Assert.Null(GameObject.Find("SwordModel"));
 	}
 

@@ -50,13 +50,13 @@ public class LevelTests
 	public void EndOfRoundButtonsLoadTheNextLevelTheSameLevelOrTheLoadingScreen ()
 	{
 		UnityPlayer.Start(("1", () => Scene.Level()), ("2", () => Scene.Level()), ("Loading", () => { }));
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		foreach (var (button, scene) in new[] { ("Next", "2"), ("Restart", "2"), ("mainMenu", "Loading") })
 		{
 			GameManager manager = GameObject.Find("GameManager").GetComponent<GameManager>();
 			Time.timeScale = 0;
 			manager.gameObject.SendMessage(button);
-			Scene.Run(0.02f);
+			Scene.Run(UnityPlayer.fixedDeltaTime);
 			Assert.Equal(1f, Time.timeScale);
 			Assert.True(manager == null);
 			Assert.Equal(scene, Application.loadedLevelName);
@@ -188,14 +188,14 @@ public class LevelTests
 			cam.target.position = new Vector3(10, 0, 0);
 			floating = Scene.Add<clamp>("Buoy");
 		});
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		Assert.Equal(0.6f, cam.transform.position.x, 3);
 		Assert.Equal(4.8f, floating.transform.position.y);
 
 		Scene.Run(5f);
 		Assert.Equal(10f, cam.transform.position.x, 2);
 		floating.transform.position = new Vector3(0, 6, 0);
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		Assert.Equal(6f, floating.transform.position.y);
 	}
 }

@@ -49,7 +49,7 @@ public class MenuTests
 
 		menu.IndexSet("9");
 		UnityPlayer.PressKey(KeyCode.A);
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		Assert.Equal(1, menu.levelIndex);
 		Assert.Throws<FormatException>(() => menu.IndexSet("three"));
 		menu.menuBack();
@@ -79,14 +79,14 @@ public class MenuTests
 			}
 		});
 		PlayerPrefs.SetInt("L02", 1);
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		Assert.True(levels.L02.activeSelf);
 		Assert.False(levels.L02L.activeSelf);
 		Assert.False(levels.L03.activeSelf);
 		Assert.True(levels.L03L.activeSelf);
 
 		PlayerPrefs.SetInt("L03", 1);
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		Assert.True(levels.L03.activeSelf);
 	}
 

@@ -61,7 +61,7 @@ public class VehicleTests
 		UnityPlayer.TouchUp(forward);
 
 		GameManager.pauseTog = true;
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		Assert.True(heli.audio.mute);
 	}
 
@@ -114,7 +114,7 @@ public class VehicleTests
 		Assert.True(car.transform.position.z < reversing);
 
 		GameManager.pauseTog = true;
-		Scene.Run(0.02f);
+		Scene.Run(UnityPlayer.fixedDeltaTime);
 		Assert.All(car.GetComponents<AudioSource>(), audio => Assert.True(audio.mute));
 	}
 
